@@ -203,7 +203,7 @@ public static class Scenes
             for (int i = 0; i < kinds.Length; i++)
             {
                 kinds[i] = Prefab(names[i], "Platform", 2, 0, true);
-                kinds[i].AddComponent<Reset_Trigger>().timeToComplete = 0.5f;
+                kinds[i].AddComponent<Reset_Trigger>().timeToComplete = 2.5f;
                 kinds[i].AddComponent<ResetSizeOfPlatform>().resetXValue = 1;
             }
             p.platformWood1 = kinds[0]; p.platformWood2 = kinds[1]; p.platformWood3 = kinds[2];
@@ -229,7 +229,7 @@ public static class Scenes
         GameOver gameOver = controller.AddComponent<GameOver>().Set(g => { g.saveData = saveData; g.adManager = ads; g.gameOverGUI = gameOverPanel; g.saveALifeGUI = saveALifePanel; g.costToContinueText = costToContinue; });
         controller.AddComponent<CoinsSpawner>().Set(c => { c.coinPooler = coinPooler; c.randomRangeWithinBounds = new Vector3(0, -0.6f, 0); });
         controller.AddComponent<DeathFromNotMoving>().timeTillDie = 60;
-        controller.AddComponent<SpawnObstacles>().Set(s => { s.obstaclesPooler = obstaclesPooler; s.obstaclesSpawnPosition = obstacleStart; s.rangeSpawnValues = new Vector3(0, 0.3f, 0); s.xMin = 2.5f; s.xMax = 4.5f; });
+        controller.AddComponent<SpawnObstacles>().Set(s => { s.obstaclesPooler = obstaclesPooler; s.obstaclesSpawnPosition = obstacleStart; s.rangeSpawnValues = new Vector3(0, 0.3f, 0); s.xMin = 2.5f; s.xMax = 4.2f; });
         controller.AddComponent<SpawnPlatform>().Set(s => { s.platformPooler = platformPooler; s.gameControllerMaster = master; s.minX = 0.5f; s.maxX = 3.5f; s.y = -1; });
         controller.AddComponent<ResetPositions>().Set(r =>
         {
