@@ -183,7 +183,7 @@ public static class Scenes
         GameObject camera = Obj("Camera", 0, 0);
         camera.AddComponent<CameraFollow>().Set(c => { c.target = player.transform; c.smoothing = 5; });
         GameObject background = Obj("Background", 0, 0, camera);
-        background.AddComponent<BGScroller>().Set(b => { b.tileSize = 20; b.scrollSpeed = 1; });
+        background.AddComponent<BGScroller>().Set(b => { b.tileSize = 4; b.scrollSpeed = 1; });
         background.AddComponent<BackgrondSelector>().Set(b =>
         {
             b.background = background.AddComponent<SpriteRenderer>(); b.backgroundSprites = Sprites("background", 3); b.arrayLength = 3;

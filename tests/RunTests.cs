@@ -19,17 +19,19 @@ public class RunTests : GameTest
     }
 
     [Fact]
-    public void AtTenPointsTheVideoShowsInsteadAndTheCheckerOutlivesAReload()
+    public void TheCheckerOutlivesAReloadAndAtTenPointsShowsTheVideo()
     {
-        Run("load GameScene", "load GameScene");
-        Assert.Single(Engine.Objects.FindAll(o => o.name == "AdChecker"));
-        LoadData.score = 10;
+        Run("load GameScene");
         CheckToShowIntAds.deaths = 3;
         Run("wait");
+        CheckToShowIntAds.deaths = 4;
+        Run("load GameScene");
+        LoadData.score = 10;
         CheckToShowIntAds.deaths = 5;
         string said = Run("wait");
         Assert.Contains("ad: video", said);
         Assert.DoesNotContain("interstitial", said);
+        Assert.Single(Engine.Objects.FindAll(o => o.name == "AdChecker"));
     }
 
     [Fact]
@@ -291,10 +293,9 @@ public class RunTests : GameTest
     [Fact]
     public void SceneryFollowsScrollsAndMatches()
     {
-        Run("load GameScene", "down", "wait 50");
-        Vector3 camera = Any("Camera").transform.position;
-        Assert.True(camera.x > 0 && camera.x < 2);
-        Assert.InRange(Any("Background").transform.position.x, 0, 20);
+        Run("load GameScene", "down", "wait 150");
+        Assert.InRange(Any("Camera").transform.position.x, 4, Player.transform.position.x + 2);
+        Assert.InRange(Any("Background").transform.position.x, 0, 4);
         Assert.Equal(Time.time * 0.5f, Any("Hills").transform.position.x, 3);
         Assert.Equal(4, Any("Clouds").transform.position.y);
         Assert.Equal(On<SpriteRenderer>("Background").sprite.name.Replace("background", ""),
