@@ -74,20 +74,27 @@ public static class Scenes
         return o;
     }
 
+    // The shop panel with its item panel and their counters.
+    static GameObject Shop(GameObject canvas, out GameObject itemPanel)
+    {
+        GameObject shop = Panel("ShopPanel", canvas);
+        GameObject items = itemPanel = Panel("ItemPanel", shop);
+        canvas.AddComponent<DisplayUIText>().Set(d =>
+        {
+            d.coinText = Label("ShopCoins", shop); d.keyText = Label("ShopKeys", shop); d.swordText = Label("ShopSwords", items);
+            d.increasePlatformText = Label("ShopIncreasePlatforms", items); d.doubleScoreText = Label("ShopDoubleScore", items); d.reduceSpeedText = Label("ShopReduceSpeed", items);
+        });
+        return shop;
+    }
+
     static void MainMenu()
     {
         GameObject canvas = Obj("Canvas");
         DisplayUITextMainMenu menuTexts = canvas.AddComponent<DisplayUITextMainMenu>().Set(d => { d.highScore = Label("HighScore", canvas); d.coins = Label("Coins", canvas); d.keys = Label("Keys", canvas); });
         GameObject quitPanel = Panel("QuitPanel", canvas);
-        GameObject shop = Panel("ShopPanel", canvas);
-        GameObject itemPanel = Panel("ItemPanel", shop);
+        GameObject shop = Shop(canvas, out GameObject itemPanel);
         GameObject notEnoughCoins = Panel("NotEnoughCoinsPanel", canvas);
         Text notEnoughCoinsText = Label("NotEnoughCoinsText", notEnoughCoins);
-        canvas.AddComponent<DisplayUIText>().Set(d =>
-        {
-            d.coinText = Label("ShopCoins", shop); d.keyText = Label("ShopKeys", shop); d.swordText = Label("ShopSwords", itemPanel);
-            d.increasePlatformText = Label("ShopIncreasePlatforms", itemPanel); d.doubleScoreText = Label("ShopDoubleScore", itemPanel); d.reduceSpeedText = Label("ShopReduceSpeed", itemPanel);
-        });
         GameObject scrollbar = Obj("ItemScrollbar", parent: itemPanel);
         scrollbar.AddComponent<SetSliderValue>().vScrollBar = scrollbar.AddComponent<Scrollbar>();
         GameObject settingsPanel = Panel("SettingsPanel", canvas);
@@ -143,13 +150,7 @@ public static class Scenes
         Text costToContinue = Label("CostToContinue", saveALifePanel);
         GameObject gameOverPanel = Panel("GameOverPanel", canvas);
         GameObject pausePanel = Panel("PausePanel", canvas);
-        GameObject shop = Panel("ShopPanel", canvas);
-        GameObject itemPanel = Panel("ItemPanel", shop);
-        canvas.AddComponent<DisplayUIText>().Set(d =>
-        {
-            d.coinText = Label("ShopCoins", shop); d.keyText = Label("ShopKeys", shop); d.swordText = Label("ShopSwords", itemPanel);
-            d.increasePlatformText = Label("ShopIncreasePlatforms", itemPanel); d.doubleScoreText = Label("ShopDoubleScore", itemPanel); d.reduceSpeedText = Label("ShopReduceSpeed", itemPanel);
-        });
+        GameObject shop = Shop(canvas, out GameObject itemPanel);
         GameObject newHighScore = Label("NewHighScore", canvas, "NEW HIGH SCORE", false).gameObject;
         GameObject doubleCoinsButton = Obj("DoubleCoinsButton", parent: canvas);
         GameObject messagePanel = dailyChallenge ? Panel("MessageToPlayerPanel", canvas) : null;

@@ -77,18 +77,19 @@ public class MenuTests : GameTest
         Assert.True(Any("ShopPanel").activeSelf);
         Assert.Contains("sound: close", Run("back"));
         Assert.False(Any("ShopPanel").activeSelf);
-        Assert.Equal("", Run("back"));
-        Assert.True(Any("QuitPanel").activeSelf);
-        Run("back");
-        Assert.False(Any("QuitPanel").activeSelf);
-        Run("click Canvas QuitGame");
-        Assert.True(Engine.QuitRequested);
+        BackTogglesTheQuitPanelSilentlyAndQuitGameQuits();
     }
 
     [Fact]
     public void SkinsBackTogglesTheQuitPanelAndQuits()
     {
-        Run("load Skins", "back");
+        Run("load Skins");
+        BackTogglesTheQuitPanelSilentlyAndQuitGameQuits();
+    }
+
+    void BackTogglesTheQuitPanelSilentlyAndQuitGameQuits()
+    {
+        Assert.Equal("", Run("back"));
         Assert.True(Any("QuitPanel").activeSelf);
         Run("back");
         Assert.False(Any("QuitPanel").activeSelf);

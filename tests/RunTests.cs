@@ -90,6 +90,9 @@ public class RunTests : GameTest
         Assert.Equal(510, LoadData.coins);
         Assert.Equal(510, Saved().storedCoins);
         Assert.False(Any("Coin0").activeSelf);
+        Place("Coin0", -2, 2);
+        Run("wait");
+        Assert.Equal(520, LoadData.coins);
     }
 
     [Fact]
