@@ -23,33 +23,27 @@ namespace UnityEngine
 
         public static implicit operator bool(Object o) { return !(o == null); }
 
-        public static T Instantiate<T>(T original) where T : Object
+        public static GameObject Instantiate(GameObject original)
         {
-            GameObject source = original as GameObject ?? (original as Component).gameObject;
-            GameObject copy = source.Copy();
-            return original is GameObject ? copy as T : copy.GetComponent(original.GetType()) as T;
+            return original.Copy();
         }
 
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
+        public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
         {
-            T copy = Instantiate(original);
-            GameObject go = copy as GameObject ?? (copy as Component).gameObject;
-            go.transform.position = position;
-            go.transform.rotation = rotation;
+            GameObject copy = original.Copy();
+            copy.transform.position = position;
+            copy.transform.rotation = rotation;
             return copy;
         }
 
         public static void Destroy(Object obj)
         {
-            GameObject go = obj as GameObject ?? (obj as Component)?.gameObject;
-            if (go != null)
-                Engine.Destroy(go);
+            Engine.Destroy((GameObject)obj);
         }
 
         public static void DontDestroyOnLoad(Object obj)
         {
-            GameObject go = obj as GameObject ?? (obj as Component).gameObject;
-            go.persistent = true;
+            ((GameObject)obj).persistent = true;
         }
     }
 
@@ -57,8 +51,6 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform { get { return gameObject.transform; } }
-        public string tag { get { return gameObject.tag; } }
-        public new string name { get { return gameObject.name; } set { gameObject.name = value; } }
 
         public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
         public bool CompareTag(string tag) { return gameObject.CompareTag(tag); }
@@ -103,13 +95,11 @@ namespace UnityEngine
 
         public bool CompareTag(string tag) { return this.tag == tag; }
 
-        public T GetComponent<T>() where T : Component { return GetComponent(typeof(T)) as T; }
-
-        internal Component GetComponent(Type type)
+        public T GetComponent<T>() where T : Component
         {
             foreach (Component c in components)
-                if (type.IsInstanceOfType(c))
-                    return c;
+                if (c is T found)
+                    return found;
             return null;
         }
 
