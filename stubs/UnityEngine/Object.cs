@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine's Object, GameObject and Component (UnityEngine): the parts the
 // game's scripts call, no renderer. A destroyed object compares equal to null, as in the engine.
-using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
