@@ -72,6 +72,16 @@ public static class Game
                 }
                 target.SendMessage(words[2]);
                 break;
+            case "open" when words.Length == 2:
+            case "close" when words.Length == 2:
+                GameObject panel = Engine.Objects.Find(o => o.name == words[1]);
+                if (panel == null)
+                {
+                    Console.WriteLine("no object named " + words[1]);
+                    return;
+                }
+                panel.SetActive(words[0] == "open");
+                break;
             case "focus" when words.Length == 2 && (words[1] == "on" || words[1] == "off"):
                 Engine.Broadcast("OnApplicationFocus", words[1] == "on");
                 break;
@@ -85,7 +95,8 @@ public static class Game
         Engine.Step();
     }
 
-    // What the screen shows: the active panels, buttons and texts, and where the player is.
+    // What the screen shows: the active panels, buttons and texts, where the player is, and the
+    // active platforms, obstacles and coins.
     static void Show()
     {
         foreach (GameObject o in Engine.Objects)
@@ -101,5 +112,8 @@ public static class Game
         GameObject player = GameObject.FindGameObjectWithTag("Player");
         if (player != null)
             Console.WriteLine("player: " + player.transform.position);
+        foreach (string tag in new[] { "Platform", "Obstacle", "Collectable" })
+            foreach (GameObject o in GameObject.FindGameObjectsWithTag(tag))
+                Console.WriteLine(tag.ToLowerInvariant() + " " + o.name + ": " + o.transform.position);
     }
 }

@@ -2,11 +2,12 @@ using UnityEngine;
 
 /// <summary>
 /// Moves the player right while the screen is held and drops it when let go; the controls stay off
-/// from the drop until ResetControls turns them on again.
+/// from the drop until ResetControls turns them on again. Moving resets the idle timer.
 /// </summary>
 public class Movement_Action : MonoBehaviour
 {
     private PlayerMaster playerMaster;
+    private GameControllerMaster gameControllerMaster;
     private Rigidbody2D rb;
 
     public GameObject motor;
@@ -28,6 +29,11 @@ public class Movement_Action : MonoBehaviour
         playerMaster.DisableMovement -= DisableControls;
     }
 
+    void Start()
+    {
+        gameControllerMaster = ReferencesMaster.gameController.GetComponent<GameControllerMaster>();
+    }
+
     void SetInitialReferences()
     {
         playerMaster = GetComponent<PlayerMaster>();
@@ -40,6 +46,8 @@ public class Movement_Action : MonoBehaviour
         {
             // The motor is a child of the player, so it moves along.
             transform.position += Vector3.right * speed * Time.deltaTime;
+            // A moving player is not idle: DeathFromNotMoving starts counting again.
+            gameControllerMaster.CallEventResetGameOverTimer();
         }
     }
 

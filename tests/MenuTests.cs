@@ -68,9 +68,7 @@ public class MenuTests : GameTest
     [Fact]
     public void BackClosesSubPanelsThenShopThenTogglesQuitPanel()
     {
-        Any("ShopPanel").SetActive(true);
-        Any("ItemPanel").SetActive(true);
-        Any("AboutPanel").SetActive(true);
+        Run("open ShopPanel", "open ItemPanel", "open AboutPanel");
 
         Assert.Contains("sound: close", Run("back"));
         Assert.False(Any("ItemPanel").activeSelf || Any("AboutPanel").activeSelf);

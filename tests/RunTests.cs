@@ -202,11 +202,25 @@ public class RunTests : GameTest
     }
 
     [Fact]
-    public void BackRoutesShopThenSaveALifeThenIgnoresGameOver()
+    public void MovingAndLandingKeepsTheContinueAway()
     {
         Run("load GameScene");
-        Any("ShopPanel").SetActive(true);
-        Any("CoinsPanel").SetActive(true);
+        On<DeathFromNotMoving>("GameController").timeTillDie = 8;
+        for (int i = 0; i < 3; i++)
+        {
+            foreach (GameObject o in GameObject.FindGameObjectsWithTag("Obstacle"))
+                o.SetActive(false);
+            float x = GameObject.FindGameObjectWithTag("Platform").transform.position.x;
+            Run("down", "wait " + (int)((x + 2) / 0.04f), "up", "wait 260");
+        }
+        Assert.Equal(3, LoadData.score);
+        Assert.False(Any("SaveALifePanel").activeSelf || Any("GameOverPanel").activeSelf);
+    }
+
+    [Fact]
+    public void BackRoutesShopThenSaveALifeThenIgnoresGameOver()
+    {
+        Run("load GameScene", "open ShopPanel", "open CoinsPanel");
         Assert.Contains("sound: close", Run("back"));
         Assert.True(Any("ShopPanel").activeSelf);
         Assert.False(Any("CoinsPanel").activeSelf);
