@@ -54,10 +54,7 @@ public class MenuTests : GameTest
         LoadData.highScore = 9;
         LoadData.swords = 7;
         LoadData.reduceSpeed = 2;
-        Any("ShopPanel").SetActive(true);
-        Any("ItemPanel").SetActive(true);
-
-        string shown = Run("wait", "show");
+        string shown = Run("open ShopPanel", "open ItemPanel", "wait", "show");
 
         Assert.Contains("HighScore: 9\nCoins: 42\nKeys: 3", shown);
         Assert.Contains("ShopCoins: 42", shown);
@@ -111,9 +108,7 @@ public class MenuTests : GameTest
     public void TheItemListOpensScrolledToTheTop()
     {
         Assert.Equal(0, On<UnityEngine.UI.Scrollbar>("ItemScrollbar").value);
-        Any("ShopPanel").SetActive(true);
-        Any("ItemPanel").SetActive(true);
-        Run("wait");
+        Run("open ShopPanel", "open ItemPanel", "wait");
         Assert.Equal(1, On<UnityEngine.UI.Scrollbar>("ItemScrollbar").value);
     }
 
