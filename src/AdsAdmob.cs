@@ -34,7 +34,12 @@ public class AdsAdmob : MonoBehaviour
     {
         string adUnitId = intID;
         
-        // Each request replaces the held interstitial with a fresh one that starts loading.
+        // Each request destroys the held interstitial and replaces it with a fresh one that starts
+        // loading.
+        if (this.interstitial != null)
+        {
+            this.interstitial.Destroy();
+        }
         this.interstitial = new InterstitialAd(adUnitId);
         AdRequest request = new AdRequest.Builder().Build();
         this.interstitial.LoadAd(request);

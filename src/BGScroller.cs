@@ -26,10 +26,9 @@ public class BGScroller : MonoBehaviour {
     // Maths for how to repeat background tiles based on the tilesize variable.
     private void Scroll()
     {
-        // Example: with tileSize 10, an x of 23 becomes 3 and an x of -2 becomes 8. The result is
-        // then added to the start position, so the x that is read back must move for the scroll to
-        // change.
-        float newPosition = Mathf.Repeat(tempX, tileSize);
+        // Example: with tileSize 10 and scrollSpeed 1, after 23 seconds the offset is 3. The result
+        // is then added to the start position, so the background scrolls and wraps every tile.
+        float newPosition = Mathf.Repeat(Time.time * scrollSpeed, tileSize);
         // Only the start position's x and y are kept; z becomes 0.
         Vector2 theTempPosition = startPosition + (Vector2.right * newPosition);
 

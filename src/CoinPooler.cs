@@ -20,14 +20,14 @@ public class CoinPooler : MonoBehaviour
 
     public GameObject ReturnGameObjectFromPool()
     {
-        // The search starts at a random index and does not wrap, so a free coin below that index
-        // is missed. The pool can then grow or return null while free coins remain.
+        // The search starts at a random index and wraps round, so any free coin is found before
+        // the pool grows or returns null.
         int randomNumber = Random.Range(0, ListOfCoins.Count);
-        for (int i = randomNumber; i < ListOfCoins.Count; i++)
+        for (int i = randomNumber; i < randomNumber + ListOfCoins.Count; i++)
         {
-            if (ListOfCoins[i].activeInHierarchy == false)
+            if (ListOfCoins[i % ListOfCoins.Count].activeInHierarchy == false)
             {
-                return ListOfCoins[i];
+                return ListOfCoins[i % ListOfCoins.Count];
             }
         }
         if (willGrow)

@@ -82,9 +82,13 @@ public class CoinsSpawner : MonoBehaviour
             randomRangeWithinBounds.x = randomXWithinBounds;
 
 
-            // The pooler must hand back a coin here, because the result is used without a null
-            // check.
+            // The pooler returns null when every coin is out and it may not grow: then no coin
+            // spawns and readyForCoin stays set.
             GameObject coin = coinPooler.ReturnGameObjectFromPool();
+            if (coin == null)
+            {
+                return;
+            }
 
             coin.transform.position = randomRangeWithinBounds;
             coin.transform.rotation = Quaternion.identity;

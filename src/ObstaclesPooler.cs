@@ -136,17 +136,17 @@ public class ObstaclesPooler : MonoBehaviour
     }
 
     /// <summary>
-    /// The search starts at a random index and does not wrap. A free obstacle below that index can
-    /// be missed, so the pool may grow or return null while some are still inactive.
+    /// The search starts at a random index and wraps round, so the pool grows or returns null only
+    /// when no obstacle is free.
     /// </summary>
     public GameObject ReturnGameObjectFromPool()
     {
         int randomNumber = Random.Range(0, ListOfObstacles.Count);
-        for (int i = randomNumber; i < ListOfObstacles.Count; i++)
+        for (int i = randomNumber; i < randomNumber + ListOfObstacles.Count; i++)
         {
-            if (ListOfObstacles[i].activeInHierarchy == false)
+            if (ListOfObstacles[i % ListOfObstacles.Count].activeInHierarchy == false)
             {
-                return ListOfObstacles[i];
+                return ListOfObstacles[i % ListOfObstacles.Count];
             }
         }
         if (willGrow)

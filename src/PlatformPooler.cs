@@ -123,14 +123,14 @@ public class PlatformPooler : MonoBehaviour
 
     public GameObject GetPooledObject()
     {
-        // The scan runs from a random index to the end without wrapping, so a free platform below
-        // that index is missed. Growing then adds a platform even though inactive ones remain.
+        // The scan starts at a random index and wraps round, so the pool grows only when no
+        // platform is free.
         int randomNumber = Random.Range(0, ListOfPlatforms.Count);
-        for (int i = randomNumber; i < ListOfPlatforms.Count; i++)
+        for (int i = randomNumber; i < randomNumber + ListOfPlatforms.Count; i++)
         {
-            if (ListOfPlatforms[i].activeInHierarchy == false)
+            if (ListOfPlatforms[i % ListOfPlatforms.Count].activeInHierarchy == false)
             {
-                return ListOfPlatforms[i];
+                return ListOfPlatforms[i % ListOfPlatforms.Count];
             }
         }
         if (willGrow)

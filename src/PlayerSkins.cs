@@ -69,15 +69,15 @@ public class PlayerSkins : MonoBehaviour
     }//list ends
 
     /// <summary>
-    /// For every owned outfit, hides its cost label and shows its select label. costTextArray and
-    /// selectTextArray need at least as many entries as the owned list, and they follow the same
-    /// outfit order.
+    /// For every owned outfit that has labels, hides its cost label and shows its select label.
+    /// costTextArray and selectTextArray follow the same outfit order; a scene with no cost labels
+    /// leaves them empty.
     /// </summary>
     private void DisablePlayerSkinCosts()
     {
         // Nothing is re-shown here, so an outfit never goes back to showing its cost once it is
         // owned.
-        for (int i = 0; i < showboutfits.Count; i++)
+        for (int i = 0; i < showboutfits.Count && i < costTextArray.Length; i++)
         {
             if (showboutfits[i] == true)
             {

@@ -72,13 +72,14 @@ public class ResetPositions : MonoBehaviour
             
         }
 
-        // Controls come back only once a found platform and the player both sit exactly on their
-        // start points. Exact Vector3 equality holds because MoveTowards lands on the target.
+        // Controls come back once per reset, when a found platform and the player both sit exactly
+        // on their start points. Exact Vector3 equality holds because MoveTowards lands on the target.
         if ((platform != null) && (platform.transform.position == startPositionPlatform.position) && (ReferencesMaster.player.transform.position == startPositionPlayer.position))
         {
             movePlayer = false;
             moveMotor = false;
             gameControllerMaster.CallEventResetControls();
+            platform = null;
         }
 
         if (moveMotor == true)

@@ -59,6 +59,33 @@ public class RunTests : GameTest
     }
 
     [Fact]
+    public void PoolsHandOutAFreeObjectWhereverItSits()
+    {
+        Run("load GameScene");
+        PlatformPooler platforms = On<PlatformPooler>("PlatformPooler");
+        ObstaclesPooler obstacles = On<ObstaclesPooler>("ObstaclesPooler");
+        CoinPooler coins = On<CoinPooler>("CoinPooler");
+        coins.willGrow = false;
+        platforms.ListOfPlatforms.ForEach(o => o.SetActive(o != platforms.ListOfPlatforms[0]));
+        obstacles.ListOfObstacles.ForEach(o => o.SetActive(o != obstacles.ListOfObstacles[0]));
+        Place("Coin1", 4, 4);
+        Place("Coin2", 4, 4);
+        for (int i = 0; i < 10; i++)
+        {
+            Assert.Same(platforms.ListOfPlatforms[0], platforms.GetPooledObject());
+            Assert.Same(obstacles.ListOfObstacles[0], obstacles.ReturnGameObjectFromPool());
+            Assert.Same(Any("Coin0"), coins.ReturnGameObjectFromPool());
+        }
+        Assert.Equal(12, platforms.ListOfPlatforms.Count);
+
+        // Every coin out and no growing: no coin spawns, and the spawner stays ready.
+        Place("Coin0", 4, 4);
+        On<GameControllerMaster>("GameController").CallEventSpawnCoins();
+        Assert.True(On<CoinsSpawner>("GameController").readyForCoin);
+        Assert.Equal(new Vector3(4, 4, 0), Any("Coin0").transform.position);
+    }
+
+    [Fact]
     public void ControlsStayOffFromTheDropUntilTheReset()
     {
         Run("load GameScene", "down", "wait 75", "up", "wait 5", "down", "wait 10");
@@ -136,6 +163,19 @@ public class RunTests : GameTest
         Assert.Equal(5, Saved().storedHighScore);
         Run("down", "wait 10");
         Assert.False(Player.GetComponent<Rigidbody2D>().isKinematic);
+    }
+
+    [Fact]
+    public void IdleAfterAResetTheGameOverHoldsThePlayer()
+    {
+        Run("load GameScene");
+        On<DeathFromNotMoving>("GameController").timeTillDie = 8;
+        Land();
+        Run("wait 500");
+        Assert.True(Any("SaveALifePanel").activeSelf);
+        Run("click GameController ButtonTurnOffSaveALifePanel", "down", "wait 10");
+        Assert.True(Any("GameOverPanel").activeSelf);
+        Assert.Equal(new Vector3(-2, 2, 0), Player.transform.position);
     }
 
     [Fact]
@@ -310,7 +350,9 @@ public class RunTests : GameTest
     [Fact]
     public void SceneryFollowsScrollsAndMatches()
     {
-        Run("load GameScene", "down", "wait 150");
+        Run("load GameScene", "wait 50");
+        Assert.Equal(Mathf.Repeat(Time.time, 4), Any("Background").transform.position.x, 3);
+        Run("down", "wait 150");
         Assert.InRange(Any("Camera").transform.position.x, 4, Player.transform.position.x + 2);
         Assert.InRange(Any("Background").transform.position.x, 0, 4);
         Assert.Equal(Time.time * 0.5f, Any("Hills").transform.position.x, 3);

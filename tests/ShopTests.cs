@@ -76,6 +76,18 @@ public class ShopTests : GameTest
     }
 
     [Fact]
+    public void WithNoLabelsAnOutfitIsStillBought()
+    {
+        LoadData.coins = 500;
+        Run("load Skins");
+        PlayerSkins skins = On<PlayerSkins>("Skins");
+        skins.costTextArray = skins.selectTextArray = new GameObject[0];
+        Assert.DoesNotContain("exception", Run("click Skins ChangeToOutfit1"));
+        Assert.Equal(1, Saved().storedOutfitNumber);
+        Assert.Equal(250, LoadData.coins);
+    }
+
+    [Fact]
     public void AnOutfitShortfallIsShownAndNothingChanges()
     {
         LoadData.coins = 100;

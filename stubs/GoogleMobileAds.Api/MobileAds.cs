@@ -1,5 +1,6 @@
 // Stand-in for Google Mobile Ads (GoogleMobileAds.Api): no ad network; a banner load and an
-// interstitial show write their unit id, and an interstitial is loaded once LoadAd is called.
+// interstitial show write their unit id, and an interstitial is loaded from LoadAd until it is
+// shown or destroyed.
 using System;
 
 namespace GoogleMobileAds.Api
@@ -44,5 +45,7 @@ namespace GoogleMobileAds.Api
             Console.WriteLine("interstitial: " + adUnitId);
             loaded = false;
         }
+
+        public void Destroy() { loaded = false; }
     }
 }
