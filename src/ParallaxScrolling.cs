@@ -30,9 +30,9 @@ public class ParallaxScrolling : MonoBehaviour
     void Awake()
     {
         // Only prefabs are in the list, so the spawned clones are kept in separate fields.
-        background = (GameObject)Instantiate(ParallaxScrollingList[0].background, ParallaxScrollingList[0].startPosition, Quaternion.identity);
+        background = Instantiate(ParallaxScrollingList[0].background, ParallaxScrollingList[0].startPosition, Quaternion.identity);
 
-        background2 = (GameObject)Instantiate(ParallaxScrollingList[1].background, ParallaxScrollingList[1].startPosition, Quaternion.identity);
+        background2 = Instantiate(ParallaxScrollingList[1].background, ParallaxScrollingList[1].startPosition, Quaternion.identity);
     }
 
     void Update()

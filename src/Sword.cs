@@ -87,10 +87,9 @@ public class Sword : MonoBehaviour
                     // example one with a "(Clone)" suffix) is hidden by no branch and stays whole.
                     if (obstacle.name == ("Obstacle1.0") || obstacle.name == ("Obstacle1.1"))
                     {
-                        GameObject slicedObstacleF;
                         // The offset lines the sliced piece up with the obstacle it replaces. Each
                         // obstacle type has its own offset.
-                        slicedObstacleF = Instantiate(slicedObstacle1, obstacle.transform.position + offset1, Quaternion.identity);
+                        Instantiate(slicedObstacle1, obstacle.transform.position + offset1, Quaternion.identity);
                         obstacle.SetActive(false);
                         soundMaster.PlaySwordSound();
 
@@ -98,40 +97,35 @@ public class Sword : MonoBehaviour
 
                     if (obstacle.name == ("Obstacle2.0"))
                     {
-                        GameObject slicedObstacleR;
-                        slicedObstacleR = Instantiate(slicedObstacle2, obstacle.transform.position + offset2, Quaternion.identity);
+                        Instantiate(slicedObstacle2, obstacle.transform.position + offset2, Quaternion.identity);
                         obstacle.SetActive(false);
                         soundMaster.PlaySwordSound();
                     }
 
                     if (obstacle.name == ("Obstacle3.0"))
                     {
-                        GameObject slicedObstacleR;
-                        slicedObstacleR = Instantiate(slicedObstacle3, obstacle.transform.position + offset3, Quaternion.identity);
+                        Instantiate(slicedObstacle3, obstacle.transform.position + offset3, Quaternion.identity);
                         obstacle.SetActive(false);
                         soundMaster.PlaySwordSound();
                     }
 
                     if (obstacle.name == ("ObstacleLong.0"))
                     {
-                        GameObject slicedObstacleR;
-                        slicedObstacleR = Instantiate(slicedObstacleLong, obstacle.transform.position + offsetLong, Quaternion.identity);
+                        Instantiate(slicedObstacleLong, obstacle.transform.position + offsetLong, Quaternion.identity);
                         obstacle.SetActive(false);
                         soundMaster.PlaySwordSound();
                     }
 
                     if (obstacle.name == ("ObstacleLong2.0"))
                     {
-                        GameObject slicedObstacleR;
-                        slicedObstacleR = Instantiate(slicedObstacle5, obstacle.transform.position + offset5, Quaternion.identity);
+                        Instantiate(slicedObstacle5, obstacle.transform.position + offset5, Quaternion.identity);
                         obstacle.SetActive(false);
                         soundMaster.PlaySwordSound();
                     }
 
                     if (obstacle.name == ("Obstacle6.0"))
                     {
-                        GameObject slicedObstacleR;
-                        slicedObstacleR = Instantiate(slicedObstacle6, obstacle.transform.position + offset6, Quaternion.identity);
+                        Instantiate(slicedObstacle6, obstacle.transform.position + offset6, Quaternion.identity);
                         obstacle.SetActive(false);
                         soundMaster.PlaySwordSound();
                     }
